@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading;
 using System.Windows;
 
+using Talrelor.ColumnCalculator;
 using Talrelor.ColumnCalculator.UI;
 using Microsoft.Win32;
 

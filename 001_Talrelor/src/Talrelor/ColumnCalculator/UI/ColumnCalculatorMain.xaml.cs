@@ -182,6 +182,14 @@ namespace Talrelor.ColumnCalculator.UI
         }
 
         /// <summary>
+        /// Closes the first-use overlay.
+        /// </summary>
+        private void Overlay_Click(object sender, RoutedEventArgs e)
+        {
+            this.Overlay.Visibility = Visibility.Collapsed;
+        }
+
+        /// <summary>
         /// Settings_s the click. When user press on Settings button open SettingsControl dialog
         /// to allow the user to change the settings
         /// </summary>
