@@ -68,7 +68,7 @@ namespace Talrelor.ColumnCalculator.Solvents
         /// <summary>
         /// Find the viscosity of a solvent based on composition and temperature
         /// </summary>
-        /// <param name="temperature">Temperature in Kelvin</param>
+        /// <param name="temperature">Temperature in °C, the unit of the column headers</param>
         /// <param name="composition">Composition as a ratio - 0 = 0%, 1 = 100%</param>
         /// <returns></returns>
         internal double FindViscosity(double temperature, double composition)
