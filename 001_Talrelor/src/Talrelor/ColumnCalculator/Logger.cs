@@ -14,7 +14,7 @@ namespace Talrelor.ColumnCalculator
 
         public static void Error(Exception exception, string source)
         {
-            Error(exception == null ? String.Empty : exception.ToString(), source);
+            Error(exception.ToString(), source);
         }
 
         public static void Error(string message, string source)

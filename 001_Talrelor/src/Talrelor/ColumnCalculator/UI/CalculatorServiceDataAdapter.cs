@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Linq;
 using Talrelor.ColumnCalculator.UI.CalculatorServiceRef;
 
@@ -52,7 +51,7 @@ namespace Talrelor.ColumnCalculator.UI
             gradient.SolventLineD = FromModel(model.SolventLine_D);
             gradient.PreInjectorDelay = model.PreInjectorDelay;
             gradient.SuggestedHold = model.SuggestedHold;
-            foreach (GradientEntry entry in model.Entries ?? new List<GradientEntry>())
+            foreach (GradientEntry entry in model.Entries)
             {
                 gradient.Entries.Add(new GradientEntryViewModel
                 {

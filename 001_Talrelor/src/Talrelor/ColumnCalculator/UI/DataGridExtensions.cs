@@ -11,8 +11,7 @@ namespace Talrelor.ColumnCalculator.UI
     public static class DataGridExtensions
     {
         /// <summary>
-        /// The cell at a row and column index, scrolled into view when it is not yet generated; null
-        /// when the grid has no such row.
+        /// The cell at a row and column index, scrolled into view when it is not yet generated.
         /// </summary>
         public static DataGridCell GetCell(DataGrid grid, int row, int column)
         {
@@ -51,11 +50,6 @@ namespace Talrelor.ColumnCalculator.UI
 
         private static DataGridRow GetRow(DataGrid grid, int index)
         {
-            if (index < 0 || index >= grid.Items.Count)
-            {
-                return null;
-            }
-
             DataGridRow row = (DataGridRow)grid.ItemContainerGenerator.ContainerFromIndex(index);
             if (row == null)
             {
