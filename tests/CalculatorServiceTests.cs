@@ -57,6 +57,34 @@ namespace ColumnCalculator.Tests
         }
 
         [Fact]
+        public void CompensatedSlopedRowMovesTheTargetTimesAndAFlatRowKeepsThem()
+        {
+            Func<int, Results> calculateCompensating = row =>
+            {
+                OriginalSeparation original = TransferExample.ServiceOriginal();
+                original.GradientProfile.Entries = new List<GradientEntry>
+                {
+                    new GradientEntry { Time = 0, FlowRate = 0.5, CompositionA = 95, CompositionB = 5 },
+                    new GradientEntry { Time = 10, FlowRate = 0.5, CompositionA = 5, CompositionB = 95 },
+                    new GradientEntry { Time = 12, FlowRate = 0.5, CompositionA = 5, CompositionB = 95 }
+                };
+                original.GradientProfile.Entries[row].DoCompensate = true;
+                TargetSeparation target = new TargetSeparation { Column = original.Column, DwellVolume = 0.02 };
+                return Calculate(true, original, target);
+            };
+
+            // 9 %/min delivers 9 - 0.00118 × 9² on the original; the target programs the slope that
+            // delivers as much: 90 % over 10.077 min.
+            List<GradientEntry> sloped = calculateCompensating(1).GradientProfile.Entries;
+            Assert.Equal(10.077, sloped[1].Time, 3);
+            Assert.Equal(12.077, sloped[2].Time, 3);
+
+            List<GradientEntry> flat = calculateCompensating(2).GradientProfile.Entries;
+            Assert.Equal(10.0, flat[1].Time, 9);
+            Assert.Equal(12.0, flat[2].Time, 9);
+        }
+
+        [Fact]
         public void TwoOrganicLinesInUseGiveAnError()
         {
             OriginalSeparation original = TransferExample.ServiceOriginal();

@@ -100,7 +100,12 @@ namespace Talrelor.ColumnCalculator.Services
             // This line assumes GradientProfile and Entries are not null, including on the
             // isocratic path.
             if (originalInput.GradientProfile.Entries.Any(ge => ge.DoCompensate))
+            {
                 DoCompensateOriginalGradient();
+                // The target is scaled from the segments' column volumes, so they follow the
+                // compensated times.
+                DoCalculateOriginalGradient();
+            }
 
             //Scale gradient program
             var targetGp =
@@ -212,11 +217,10 @@ namespace Talrelor.ColumnCalculator.Services
                     if (solvedRoot < ge.SegmentDeliveredSlope || solvedRoot > deliveredSlope)
                         solvedRoot = deliveredRoot;
 
-                    if (solvedRoot >= ge.SegmentDeliveredSlope && solvedRoot <= deliveredSlope)
+                    // A flat segment (root 0) has no slope to compensate and keeps its time.
+                    if (solvedRoot >= ge.SegmentDeliveredSlope && solvedRoot <= deliveredSlope && solvedRoot != 0.0)
                     {
                         var deltaOrganic = originalGradientNavigator.GetDeltaOrganic(i);
-                        // If solvedRoot is 0, this divides by zero and gives an infinite or NaN
-                        // time.
                         var newSegmentTime = deltaOrganic / solvedRoot;
                         ge.Time = origGp.Entries[i - 1].Time + newSegmentTime;
                         for (int j = i + 1; j < origGp.Entries.Count(); j++)
