@@ -36,6 +36,9 @@ namespace ColumnCalculator.Tests
             double expected = (TableValue(0.3, 40) + TableValue(0.4, 40) + TableValue(0.3, 50) + TableValue(0.4, 50)) / 4;
             Assert.Equal(expected, between, 12);
             Assert.True(between < TableValue(0.3, 40) && between > TableValue(0.4, 50));
+
+            // On the first temperature header, between two rows.
+            Assert.Equal((TableValue(0.3, 0) + TableValue(0.4, 0)) / 2, acetonitrile.FindViscosity(0, 0.35), 12);
         }
 
         [Fact]

@@ -43,11 +43,13 @@ namespace Talrelor.ColumnCalculator.Solvents
                     Solvent solv = (Solvent)serializer.Deserialize(stream);
                     library.Add(solv.Name, solv);
                     stream.Flush();
+                    stream.Close();
                 } 
                
             }
             finally
             {
+                // Each stream is closed in the loop; this closes the one a failure left open.
                 stream.Close();
             }
 

@@ -104,17 +104,18 @@ namespace Talrelor.ColumnCalculator.Solvents
             if (!double.IsNaN(value)) return value;
 
             //  Get the 4 bounding table values so we do the binary interpolation
-            for (int i = 0; i < Columns.Count; i++)
+            for (int i = 1; i < Columns.Count; i++)
             {
                 // Finds the first column at or above the temperature, then the first row at or
                 // above the composition. The previous entry is the lower bound. Example: for
                 // columns 300, 310 and temperature 305, t1 = 300 and t3 = 310; for rows 0.2, 0.3
-                // and composition 0.25, t2 = 0.2 and t4 = 0.3.
+                // and composition 0.25, t2 = 0.2 and t4 = 0.3. The search starts at the second
+                // header, so a value on the first header still gets two different bounds.
                 if (Columns[i] >= temperature)
                 {
                     t3 = Columns[i];
                     t1 = (i == 0) ? Columns[i] : Columns[i - 1];
-                    for (int j = 0; j < orderedRows.Count; j++)
+                    for (int j = 1; j < orderedRows.Count; j++)
                     {
                         if (orderedRows[j].RowHeader >= composition)
                         {
