@@ -178,14 +178,17 @@ namespace Talrelor.ColumnCalculator.Services
                 var maxCompVol = gp.Entries.Max(ge => GetOrganicComposition(ge)) / 100.0;
                 var minCompVol = gp.Entries.Min(ge => GetOrganicComposition(ge)) / 100.0;
 
-                // Samples every 0.01 from min to max. Floating-point steps can miss the exact max
-                // value.
+                // Samples every 0.01 from min to max. The steps can pass the max itself, so it is
+                // sampled after the loop.
                 for (var compVol = minCompVol; compVol <= maxCompVol; compVol += 0.01)
                 {
                     var found = organicSolvent.FindViscosity(temp, compVol);
                     if (found > maxVisFound)
                         maxVisFound = found;
                 }
+                var foundAtMax = organicSolvent.FindViscosity(temp, maxCompVol);
+                if (foundAtMax > maxVisFound)
+                    maxVisFound = foundAtMax;
             }
             else
             {

@@ -110,7 +110,6 @@ namespace Talrelor.ColumnCalculator.Services.Models
         {
             if (segmentDuration == 0.0)
             {
-                // SegmentDeliveredSlope is not reset here and keeps any earlier value.
                 SetEmptyCalculatedSegment();
                 return;
             }
@@ -125,6 +124,7 @@ namespace Talrelor.ColumnCalculator.Services.Models
             this.ColumnVolumes = 0.0;
             this.SegmentDwellVolume = 0.0;
             this.SegmentSlope = 0.0;
+            this.SegmentDeliveredSlope = 0.0;
         }
 
         /// <summary>
