@@ -167,6 +167,11 @@ namespace ColumnCalculator.Tests
             {
                 host.Start();
             }
+
+            // As the main window goes on when it could not create its ServiceAccess.
+            MethodTransferViewModel withoutService = NewViewModel(null);
+            EnterTransfer(withoutService);
+            Assert.True(withoutService.HasCalculationError);
         }
 
         [Fact]

@@ -26,13 +26,13 @@ namespace ColumnCalculator
 	        base.OnStartup(e);
 
 			// An installed data system decides the language, and arguments are read only when its
-			// key is absent. A SetupVersion suffix other than the four listed leaves the culture
-			// as it is.
+			// key is absent. A missing SetupVersion, or a suffix other than the four listed,
+			// leaves the culture as it is.
 			using (RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Talrelor\Empower"))
 			{
 				if (key != null)
 				{
-					var setupVersion = (string)key.GetValue("SetupVersion");
+					var setupVersion = (string)key.GetValue("SetupVersion") ?? string.Empty;
 					if (setupVersion.EndsWith("-J"))
 					{
 						ConfigureCulture("ja");
@@ -61,8 +61,8 @@ namespace ColumnCalculator
 				}
 				else
 				{
-					// Only this path makes WPF bindings format with the current culture; the
-					// ConfigureCulture paths leave the element language unchanged.
+					// WPF bindings format with the current culture here, and with the chosen one
+					// after ConfigureCulture.
 					FrameworkElement.LanguageProperty.OverrideMetadata(typeof (FrameworkElement),
 					                                                   new FrameworkPropertyMetadata(
 					                                                       System.Windows.Markup.XmlLanguage.GetLanguage(
@@ -81,6 +81,7 @@ namespace ColumnCalculator
 		/// <summary>
 		/// CreateSpecificCulture turns a neutral name such as "ja" into a specific culture. The NaN
 		/// symbol is replaced with the invariant one, so NaN formats the same in every language.
+		/// The element language follows, so WPF bindings format with the culture too.
 		/// </summary>
 		private static void ConfigureCulture( string cultureName )
 		{
@@ -88,6 +89,9 @@ namespace ColumnCalculator
 			culture.NumberFormat.NaNSymbol = CultureInfo.InvariantCulture.NumberFormat.NaNSymbol;
 			System.Threading.Thread.CurrentThread.CurrentCulture = culture;
 			System.Threading.Thread.CurrentThread.CurrentUICulture = culture;
+			FrameworkElement.LanguageProperty.OverrideMetadata(typeof (FrameworkElement),
+			                                                   new FrameworkPropertyMetadata(
+			                                                       System.Windows.Markup.XmlLanguage.GetLanguage(culture.IetfLanguageTag)));
 		}
 		#endregion
 

@@ -108,11 +108,15 @@ namespace Talrelor.ColumnCalculator.UI
         protected override void OnClosing(System.ComponentModel.CancelEventArgs e)
         {
             // The entries are saved before the view model is disposed so the saved state is
-            // complete. serviceAccess is disposed last because the view model was built on it.
+            // complete. serviceAccess is disposed last because the view model was built on it;
+            // it is null when its construction failed.
             SaveViewModel(this.viewModel);
             this.viewModel.Dispose();
             Properties.Settings.Default.Save();
-            this.serviceAccess.Dispose();
+            if (this.serviceAccess != null)
+            {
+                this.serviceAccess.Dispose();
+            }
             base.OnClosing(e);
         }
 
@@ -285,7 +289,9 @@ namespace Talrelor.ColumnCalculator.UI
         private void Reset_Click(object sender, RoutedEventArgs e)
         {
             // Both parameter sets start empty. The DataContext is reassigned so the bindings
-            // switch to the new model, which is the one saved on close.
+            // switch to the new model, which is the one saved on close. The old model is
+            // disposed, so its handlers are detached.
+            this.viewModel.Dispose();
             this.viewModel = new MethodTransferViewModel(this.serviceAccess, new OriginalViewModel(), new TargetViewModel());
             this.DataContext = this.viewModel;
         }
@@ -361,6 +367,7 @@ namespace Talrelor.ColumnCalculator.UI
                 bool firstUse = false;
                 // Only the first dropped file is loaded. A file that cannot be read replaces the
                 // current entries with a new empty model, and the first-use overlay is not shown.
+                this.viewModel.Dispose();
                 this.viewModel = LoadViewModel(this.serviceAccess, fileNames[0], ref firstUse);
                 this.DataContext = this.viewModel;
             }
@@ -373,7 +380,7 @@ namespace Talrelor.ColumnCalculator.UI
         /// <param name="e">The <see cref="DragEventArgs"/> instance containing the event data.</param>
         private void Window_DragEnter(object sender, DragEventArgs e)
         {
-            if (!e.Data.GetDataPresent(typeof(string)))
+            if (!e.Data.GetDataPresent(DataFormats.FileDrop))
             {
                 e.Effects = DragDropEffects.None;
                 e.Handled = true;

@@ -310,8 +310,9 @@ namespace Talrelor.ColumnCalculator.UI
             {
                 // After removal the same index holds the row that followed, so it is reselected.
                 // At the end of the grid, the previous row is selected instead. Example: 5 rows,
-                // delete index 4; the grid has 4 rows, 4 < 3 fails, so index 3 is selected.
-                if (minDeleteRow < grid.Items.Count - 1)
+                // delete index 4; 4 rows are left, 4 < 4 fails, so index 3 is selected. The
+                // entries are counted, as the grid's items also hold the new-row placeholder.
+                if (minDeleteRow < gradientParameters.Entries.Count)
                 {
                     grid.SelectRowByIndex(minDeleteRow);
                 }

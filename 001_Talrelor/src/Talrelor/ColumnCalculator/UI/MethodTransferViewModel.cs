@@ -347,8 +347,9 @@ namespace Talrelor.ColumnCalculator.UI
         {
             availableSolvents = new List<SolventViewModel>();
 
-            // A null list leaves no solvents, and then every default solvent line is null.
-            List<string> knownSolvents = serviceAccess.GetKnownSolvents();
+            // A null list, or no service access (the main window goes on without one), leaves no
+            // solvents, and then every default solvent line is null.
+            List<string> knownSolvents = (serviceAccess != null) ? serviceAccess.GetKnownSolvents() : null;
             if (knownSolvents != null)
             {
                 foreach (string solventName in knownSolvents)
@@ -591,8 +592,9 @@ namespace Talrelor.ColumnCalculator.UI
                 }
 
                 // MULTIPLE_ORGANICS from the service is shown as a solvent count error, not a
-                // calculation error.
-                this.HasSolventCountError = (results.Error == CalculatorServiceRef.ErrorType.MULTIPLE_ORGANICS);
+                // calculation error. No result at all is a calculation error.
+                this.HasSolventCountError = (results != null && results.Error == CalculatorServiceRef.ErrorType.MULTIPLE_ORGANICS);
+                this.HasCalculationError = (results == null);
             }
             catch (Exception e)
             {

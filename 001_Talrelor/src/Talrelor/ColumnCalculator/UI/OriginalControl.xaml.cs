@@ -26,7 +26,10 @@ namespace Talrelor.ColumnCalculator.UI
         void OriginalControl_DataContextChanged(object sender, DependencyPropertyChangedEventArgs e)
         {
             viewModel = this.DataContext as MethodTransferViewModel;
-            gradientGrid.DataContext = viewModel.OriginalViewModel.Method.GradientProfile;
+            if (viewModel != null)
+            {
+                gradientGrid.DataContext = viewModel.OriginalViewModel.Method.GradientProfile;
+            }
         }
         #endregion OriginalControl_DataContextChanged
 

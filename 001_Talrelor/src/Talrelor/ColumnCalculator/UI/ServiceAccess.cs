@@ -27,15 +27,17 @@ namespace Talrelor.ColumnCalculator.UI
             try
             {
                 // The name must match the installed Windows service name exactly.
-                var serviceController = new System.ServiceProcess.ServiceController(CALCULATOR_SERVICENAME);
-                if (serviceController.Status != System.ServiceProcess.ServiceControllerStatus.Running)
+                using (var serviceController = new System.ServiceProcess.ServiceController(CALCULATOR_SERVICENAME))
                 {
-                    serviceController.Start();
+                    if (serviceController.Status != System.ServiceProcess.ServiceControllerStatus.Running)
+                    {
+                        serviceController.Start();
+                    }
+                    // WaitForStatus throws if the service is not running within 10 seconds. Any
+                    // failure here, including a missing service, is only logged, so the client is
+                    // still created and the problem shows up on the first call.
+                    serviceController.WaitForStatus(System.ServiceProcess.ServiceControllerStatus.Running, System.TimeSpan.FromSeconds(10));
                 }
-                // WaitForStatus throws if the service is not running within 10 seconds. Any
-                // failure here, including a missing service, is only logged, so the client is
-                // still created and the problem shows up on the first call.
-                serviceController.WaitForStatus(System.ServiceProcess.ServiceControllerStatus.Running, System.TimeSpan.FromSeconds(10));
             }
             catch (System.Exception exception)
             {

@@ -27,10 +27,17 @@ namespace Talrelor.ColumnCalculator.UI
 
         void TargetControl_DataContextChanged(object sender, DependencyPropertyChangedEventArgs e)
         {
+            // The previous view model's method no longer rebinds the grid.
+            if (viewModel != null)
+            {
+                viewModel.TargetViewModel.Method.PropertyChanged -= Method_PropertyChanged;
+            }
             viewModel = DataContext as MethodTransferViewModel;
-            viewModel.TargetViewModel.Method.PropertyChanged += new PropertyChangedEventHandler(Method_PropertyChanged);
-            gradientGrid.DataContext = viewModel.TargetViewModel.Method.GradientProfile;
-
+            if (viewModel != null)
+            {
+                viewModel.TargetViewModel.Method.PropertyChanged += new PropertyChangedEventHandler(Method_PropertyChanged);
+                gradientGrid.DataContext = viewModel.TargetViewModel.Method.GradientProfile;
+            }
         }
 
         void Method_PropertyChanged(object sender, PropertyChangedEventArgs e)
