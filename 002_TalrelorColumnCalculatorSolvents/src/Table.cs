@@ -114,13 +114,13 @@ namespace Talrelor.ColumnCalculator.Solvents
                 if (Columns[i] >= temperature)
                 {
                     t3 = Columns[i];
-                    t1 = (i == 0) ? Columns[i] : Columns[i - 1];
+                    t1 = Columns[i - 1];
                     for (int j = 1; j < orderedRows.Count; j++)
                     {
                         if (orderedRows[j].RowHeader >= composition)
                         {
                             t4 = orderedRows[j].RowHeader;
-                            t2 = (j == 0) ? orderedRows[j].RowHeader : orderedRows[j - 1].RowHeader;
+                            t2 = orderedRows[j - 1].RowHeader;
                             break;
                         }
                     }
