@@ -139,7 +139,7 @@ namespace Talrelor.ColumnCalculator.Services
 
             // System pressure uses viscosity at a fixed 18.0 instead of the column temperature.
             var systemMaxViscosity =
-                            originalGradientNavigator.FindMaxViscosity(18.0, isGradient);
+                            originalGradientNavigator.FindMaxViscosity(Constants.ROOM_TEMPERATURE, isGradient);
 
             //ORIGINAL:
             results.OriginalColumnPressure =
@@ -204,21 +204,21 @@ namespace Talrelor.ColumnCalculator.Services
                 var ge = origGp.Entries[i];
                 if (ge.DoCompensate)
                 {
-                    var deliveredSlope = origGp.Entries[i].SegmentSlope;   //For now, needed value is always the segment slope.
+                    var programmedSlope = origGp.Entries[i].SegmentSlope;   //For now, needed value is always the segment slope.
 
-                    double defaultRoot, deliveredRoot;
+                    double firstRoot, secondRoot;
                     // Solves x - 0.000335 x² = SegmentDeliveredSlope for x, the programmed slope
                     // that would deliver that slope. If the discriminant is negative, both roots
                     // are NaN and the range checks below skip the segment.
-                    FormulaHelper.SolveQuadratic(-0.000335, 1.0, -ge.SegmentDeliveredSlope, out defaultRoot, out deliveredRoot);
-                    var solvedRoot = defaultRoot;
+                    FormulaHelper.SolveQuadratic(Constants.TargetMethodSlopeCoefficient, 1.0, -ge.SegmentDeliveredSlope, out firstRoot, out secondRoot);
+                    var solvedRoot = firstRoot;
                     // The first root is used only when it lies between the delivered slope and the
                     // programmed slope; otherwise the second root is tried.
-                    if (solvedRoot < ge.SegmentDeliveredSlope || solvedRoot > deliveredSlope)
-                        solvedRoot = deliveredRoot;
+                    if (solvedRoot < ge.SegmentDeliveredSlope || solvedRoot > programmedSlope)
+                        solvedRoot = secondRoot;
 
                     // A flat segment (root 0) has no slope to compensate and keeps its time.
-                    if (solvedRoot >= ge.SegmentDeliveredSlope && solvedRoot <= deliveredSlope && solvedRoot != 0.0)
+                    if (solvedRoot >= ge.SegmentDeliveredSlope && solvedRoot <= programmedSlope && solvedRoot != 0.0)
                     {
                         var deltaOrganic = originalGradientNavigator.GetDeltaOrganic(i);
                         var newSegmentTime = deltaOrganic / solvedRoot;
@@ -250,11 +250,11 @@ namespace Talrelor.ColumnCalculator.Services
 
             foreach (var ge in gp.Entries)
             {
-                var columnVolume = ge.Time;
+                var segmentDuration = ge.Time;
                 var deltaOrganic = 0.0;
                 if (entry != null)
                 {
-                    columnVolume = ge.Time - entry.Time;
+                    segmentDuration = ge.Time - entry.Time;
                     // IndexOf returns the first equal reference, which matches the loop position
                     // because each entry object appears once.
                     deltaOrganic = originalGradientNavigator.GetDeltaOrganic(gp.Entries.IndexOf(ge));
@@ -262,7 +262,7 @@ namespace Talrelor.ColumnCalculator.Services
 
                 // The original side uses slope coefficient -0.00118, while the target scaling uses
                 // -0.000335.
-                ge.CalculateSegment(originalInput.Column.VoidVolume, originalInput.DwellVolume, deltaOrganic, columnVolume, -0.00118);
+                ge.CalculateSegment(originalInput.Column.VoidVolume, originalInput.DwellVolume, deltaOrganic, segmentDuration, Constants.OriginalMethodSlopeCoefficient);
                 entry = ge;
             }
         }
@@ -301,13 +301,13 @@ namespace Talrelor.ColumnCalculator.Services
 
                 // Example: 2 CV × 0.5 void / 0.25 flow = 4 time units. ColumnVolumes comes from
                 // DoCalculateOriginalGradient, so that step must run first.
-                var columnVolume = origGradient.Entries[i].ColumnVolumes * targetInput.Column.VoidVolume
+                var segmentDuration = origGradient.Entries[i].ColumnVolumes * targetInput.Column.VoidVolume
                                         / targetFlowRate;
                 //Set the time:
                 //  1)  Time the very first step describes time from start to time stamp.
                 //      The following steps describe time from PREVIOUS time stamp to time stamp.
                 //  2)  Gradient time includes dwell delay.
-                newGradEntry.Time = (prevGradEntry == null) ? columnVolume : (columnVolume + prevGradEntry.Time);
+                newGradEntry.Time = (prevGradEntry == null) ? segmentDuration : (segmentDuration + prevGradEntry.Time);
                 newGradEntry.FlowRate = targetFlowRate;
                 newGradEntry.CompositionA = origGradient.Entries[i].CompositionA;
                 newGradEntry.CompositionB = origGradient.Entries[i].CompositionB;
@@ -318,9 +318,7 @@ namespace Talrelor.ColumnCalculator.Services
                 if (prevGradEntry != null)
                     deltaOrganic = originalGradientNavigator.GetDeltaOrganic(i);
 
-                // The argument named columnVolume is the segment duration here, passed as
-                // segmentDuration.
-                newGradEntry.CalculateSegment(targetInput.Column.VoidVolume, targetInput.DwellVolume, deltaOrganic, columnVolume, -0.000335);
+                newGradEntry.CalculateSegment(targetInput.Column.VoidVolume, targetInput.DwellVolume, deltaOrganic, segmentDuration, Constants.TargetMethodSlopeCoefficient);
                 prevGradEntry = newGradEntry;
 
                 gp.Entries.Add(newGradEntry);

@@ -13,7 +13,7 @@ namespace Talrelor.ColumnCalculator.Services
             var colPressure = flowRate / 60.0
                                 * maxViscosity
                                 * column.Length / column.CrossSectionalArea
-                                * 1125.0 / Math.Pow(column.ParticleSize, 2.0) / Math.Pow(10.0, 8.0);
+                                * Constants.PROPORTIONALITY_FACTOR / Math.Pow(column.ParticleSize, 2.0) / Math.Pow(10.0, 8.0);
 
             return colPressure;
         }

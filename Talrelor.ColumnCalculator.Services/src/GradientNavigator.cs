@@ -13,8 +13,8 @@ namespace Talrelor.ColumnCalculator.Services
     class GradientNavigator
     {
         String OrganicSolventName;
-        Talrelor.ColumnCalculator.Services.Models.GradientParameters gp;
-        Talrelor.ColumnCalculator.Solvents.SolventLibrary SolventLib;
+        GradientParameters gp;
+        SolventLibrary SolventLib;
 
         internal GradientNavigator(GradientParameters gp, SolventLibrary SolventLib)
         {
