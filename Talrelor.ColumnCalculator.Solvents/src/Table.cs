@@ -74,8 +74,8 @@ namespace Talrelor.ColumnCalculator.Solvents
         internal double FindViscosity(double temperature, double composition)
         {
             // Values to hold the reference table
-            double t1, t2, t3, t4;
-            t2 = t3 = t4 = t1 = 0;
+            double lowerTemperature, lowerComposition, upperTemperature, upperComposition;
+            lowerTemperature = lowerComposition = upperTemperature = upperComposition = 0;
 
             // An empty table gives NaN, which tells the caller "no data" rather than "out of
             // range".
@@ -103,24 +103,24 @@ namespace Talrelor.ColumnCalculator.Solvents
             // An exact hit on both headers skips interpolation.
             if (!double.IsNaN(value)) return value;
 
-            //  Get the 4 bounding table values so we do the binary interpolation
+            //  Get the 4 bounding table values so we do the bilinear interpolation
             for (int i = 1; i < Columns.Count; i++)
             {
                 // Finds the first column at or above the temperature, then the first row at or
                 // above the composition. The previous entry is the lower bound. Example: for
-                // columns 300, 310 and temperature 305, t1 = 300 and t3 = 310; for rows 0.2, 0.3
-                // and composition 0.25, t2 = 0.2 and t4 = 0.3. The search starts at the second
+                // columns 300, 310 and temperature 305, the bounds are 300 and 310; for rows 0.2,
+                // 0.3 and composition 0.25, they are 0.2 and 0.3. The search starts at the second
                 // header, so a value on the first header still gets two different bounds.
                 if (Columns[i] >= temperature)
                 {
-                    t3 = Columns[i];
-                    t1 = Columns[i - 1];
+                    upperTemperature = Columns[i];
+                    lowerTemperature = Columns[i - 1];
                     for (int j = 1; j < orderedRows.Count; j++)
                     {
                         if (orderedRows[j].RowHeader >= composition)
                         {
-                            t4 = orderedRows[j].RowHeader;
-                            t2 = orderedRows[j - 1].RowHeader;
+                            upperComposition = orderedRows[j].RowHeader;
+                            lowerComposition = orderedRows[j - 1].RowHeader;
                             break;
                         }
                     }
@@ -129,7 +129,7 @@ namespace Talrelor.ColumnCalculator.Solvents
             }
 
             // Do the calculation
-            double result = DoBinaryInterpolation(temperature, composition, t3, t1, t4, t2);
+            double result = DoBilinearInterpolation(temperature, composition, upperTemperature, lowerTemperature, upperComposition, lowerComposition);
             
             return result;
         }
@@ -148,7 +148,7 @@ namespace Talrelor.ColumnCalculator.Solvents
         /// <param name="y1"></param>
         /// <param name="y2"></param>
         /// <returns></returns>
-        private double DoBinaryInterpolation(double x, double y, double
+        private double DoBilinearInterpolation(double x, double y, double
                 x1, double x2, double y1, double y2)
         {
 
