@@ -55,9 +55,9 @@ namespace ColumnCalculator
 				{
 					// Takes the text after the first "culture=" in the first argument containing
 					// it. Example: "/culture=ja" gives "ja".
-					var args = e.Args.Where(x => x.Contains("culture=")).FirstOrDefault();
-					if (!string.IsNullOrEmpty(args))
-						ConfigureCulture(args.Substring(args.IndexOf("culture=") + "culture=".Length));
+					var cultureArg = e.Args.Where(x => x.Contains("culture=")).FirstOrDefault();
+					if (!string.IsNullOrEmpty(cultureArg))
+						ConfigureCulture(cultureArg.Substring(cultureArg.IndexOf("culture=") + "culture=".Length));
 				}
 				else
 				{

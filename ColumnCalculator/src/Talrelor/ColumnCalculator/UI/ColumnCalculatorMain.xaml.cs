@@ -306,11 +306,10 @@ namespace Talrelor.ColumnCalculator.UI
             try
             {
                 PrintDialog printDialog = new PrintDialog();
-                FlowDocument fd = this.CreatePrintable();
-                IDocumentPaginatorSource dps = fd;
+                IDocumentPaginatorSource dps = this.CreatePrintable();
                 DocumentPaginator paginator = dps.DocumentPaginator;
                 // ShowDialog returns a nullable bool, so cancel or null prints nothing.
-                if ((bool)printDialog.ShowDialog().GetValueOrDefault() == true)
+                if (printDialog.ShowDialog().GetValueOrDefault() == true)
                 {
                     Size pageSize = new Size(printDialog.PrintableAreaWidth, printDialog.PrintableAreaHeight);
                     // The wrapper adds a 30 by 30 margin, the title header and today's short date
@@ -321,7 +320,7 @@ namespace Talrelor.ColumnCalculator.UI
             }
             catch (Exception exception)
             {
-                Talrelor.ColumnCalculator.Logger.Error(exception, "ColumnCalculatorMain::Print_Click");
+                Logger.Error(exception, "ColumnCalculatorMain::Print_Click");
             }
         }
 
@@ -340,13 +339,11 @@ namespace Talrelor.ColumnCalculator.UI
             // An empty paragraph acts as a spacer above the printed parameters.
             docSection.Blocks.Add(new Paragraph(new LineBreak()));
 
-            object ocpFlowDoc = this.originalParametersControl.GetPrintableObject();
             // The original parameters print before the target ones. The as cast yields null when
             // the returned object is not a Block.
-            docSection.Blocks.Add(ocpFlowDoc as Block);
+            docSection.Blocks.Add(this.originalParametersControl.GetPrintableObject() as Block);
 
-            object tgpFlowDoc = this.targetParametersControl.GetPrintableObject();
-            docSection.Blocks.Add(tgpFlowDoc as Block);
+            docSection.Blocks.Add(this.targetParametersControl.GetPrintableObject() as Block);
 
             displayDoc.Blocks.Add(docSection);
             return displayDoc;

@@ -22,8 +22,8 @@ namespace Talrelor.ColumnCalculator.UI
         static public readonly RoutedUICommand ExportCSVCommand   = new RoutedUICommand(Properties.Resources.ExportToCSV, "ExportToExcel", typeof(GradientControl));
 
         /// <summary>
-        /// Insert and CopyTable are routed commands; the delete handlers below are presumably bound
-        /// to a command declared outside this class.
+        /// Insert and CopyTable are routed commands; the delete handlers below are bound to
+        /// ApplicationCommands.Delete in the XAML.
         /// </summary>
         static public readonly RoutedUICommand InsertCommand = new RoutedUICommand(Properties.Resources.InsertRow, "Insert", typeof(GradientControl));
         static public readonly RoutedUICommand CopyTableCommand = new RoutedUICommand(Properties.Resources.CopyTable, "CopyTable", typeof(GradientControl));
@@ -248,10 +248,10 @@ namespace Talrelor.ColumnCalculator.UI
             dlg.Filter = "All Files|*.*";
 
             // Display SaveFileDialog by calling ShowDialog method 
-            Nullable<bool> path = dlg.ShowDialog();
+            Nullable<bool> saved = dlg.ShowDialog();
 
             // Write the copied table to the selected file 
-            if (path == true && path != null)
+            if (saved == true && saved != null)
             {
                 // An existing file of the chosen name is overwritten.
                 StreamWriter sw = new StreamWriter(dlg.FileName);
@@ -296,9 +296,8 @@ namespace Talrelor.ColumnCalculator.UI
             // that row stays while the other selected rows are gone. minDeleteRow ends as the
             // index of the last entry handled.
             var gradientEntryViewModels = grid.SelectedItems.OfType<GradientEntryViewModel>().OrderByDescending(g => g.Time).ToList();
-            foreach (var gradientEntryViewModel in gradientEntryViewModels)
+            foreach (var g in gradientEntryViewModels)
             {
-                GradientEntryViewModel g = gradientEntryViewModel;
                 minDeleteRow = gradientParameters.Entries.IndexOf(g);
                 if (minDeleteRow == 0) // Reject attempts to delete the first row.
                     break;
@@ -353,9 +352,7 @@ namespace Talrelor.ColumnCalculator.UI
         {
             // The new default entry goes at the selected index, above the selected row, which
             // moves down by one.
-            int minInsertRow = grid.SelectedIndex;
-
-            gradientParameters.Entries.Insert(minInsertRow, new GradientEntryViewModel());
+            gradientParameters.Entries.Insert(grid.SelectedIndex, new GradientEntryViewModel());
         }
 
         private void CopyTable_Executed(object sender, ExecutedRoutedEventArgs e)

@@ -99,26 +99,26 @@ namespace Talrelor.ColumnCalculator.UI
 
             // Pressure is held in bar and converted only for display, rounded to whole units by
             // N0. If PUnits matches none of the cases, only the label is printed.
-            string psiText = Properties.Resources.Print_Pressure + " ";
+            string pressure = Properties.Resources.Print_Pressure + " ";
             switch (viewModel.OptionsViewModel.PUnits)
             {
                 case UnitsOfPressure.psi:
-                    psiText = psiText +
+                    pressure = pressure +
                         MathHelper.BarToPsi(viewModel.TargetViewModel.System.Pressure).ToString("N0") +
                         " " + Properties.Resources.PressureUnit_psi;
                     break;
                 case UnitsOfPressure.bar:
-                    psiText = psiText +
+                    pressure = pressure +
                         viewModel.TargetViewModel.System.Pressure.ToString("N0") +
                         " " + Properties.Resources.PressureUnit_bar;
                     break;
                 case UnitsOfPressure.kPa:
-                    psiText = psiText +
+                    pressure = pressure +
                         MathHelper.BarTokPa(viewModel.TargetViewModel.System.Pressure).ToString("N0") +
                         " " + Properties.Resources.PressureUnit_kPa;
                     break;
             }
-            p.Inlines.Add(psiText);
+            p.Inlines.Add(pressure);
             p.Inlines.Add(new LineBreak());
 
             p.Inlines.Add(string.Format(Properties.Resources.Print_RunTime,
@@ -174,10 +174,10 @@ namespace Talrelor.ColumnCalculator.UI
             ClipboardHelper.SetDataToClipboard(viewModel.TargetViewModel.Method.GradientProfile);
 
             // use clipboard as the drag data
-            string _data = Clipboard.GetData(DataFormats.Text) as string;
+            string data = Clipboard.GetData(DataFormats.Text) as string;
             // DoDragDrop blocks until the drop finishes or is cancelled, so IsDragging stays true
             // for the whole drag and is only cleared afterwards.
-            DragDrop.DoDragDrop(this, _data, DragDropEffects.Move);
+            DragDrop.DoDragDrop(this, data, DragDropEffects.Move);
 
             IsDragging = false;
         }
